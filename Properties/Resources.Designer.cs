@@ -1,17 +1,10 @@
 namespace SampleRDC.Properties {
-    using System;
-
     /// <summary>
-    ///   一个强类型的资源类，用于查找本地化的字符串等。
+    ///   强类型的资源类，用于取得菜单和工具栏的图片。
     /// </summary>
     internal class Resources {
 
         private static global::System.Resources.ResourceManager resourceMan;
-
-        private static global::System.Globalization.CultureInfo resourceCulture;
-
-        internal Resources() {
-        }
 
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
@@ -22,29 +15,24 @@ namespace SampleRDC.Properties {
             }
         }
 
-        internal static global::System.Globalization.CultureInfo Culture {
-            get { return resourceCulture; }
-            set { resourceCulture = value; }
-        }
-
         internal static System.Drawing.Bitmap connect {
-            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("connect", resourceCulture))); }
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("connect"))); }
         }
 
         internal static System.Drawing.Bitmap contacts_add {
-            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("contacts_add", resourceCulture))); }
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("contacts_add"))); }
         }
 
         internal static System.Drawing.Bitmap document_2_add {
-            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("document_2_add", resourceCulture))); }
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("document_2_add"))); }
         }
 
         internal static System.Drawing.Bitmap File_List {
-            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("File_List", resourceCulture))); }
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("File_List"))); }
         }
 
         internal static System.Drawing.Bitmap x_alt {
-            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("x_alt", resourceCulture))); }
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("x_alt"))); }
         }
     }
 }
