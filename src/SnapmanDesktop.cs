@@ -153,7 +153,9 @@ namespace SampleRDC
             {
                 return;
             }
+            TabPage tab = desktops.TabPages[desktops.SelectedIndex];
             desktops.TabPages.RemoveAt(desktops.SelectedIndex);
+            tab.Dispose();
         }
         
         #region 协议内容 实现保存逻辑
@@ -294,11 +296,7 @@ namespace SampleRDC
         private void save()
         {//保存到本地文件中
             string text = StringConvertAA(GetDesktopLIstString());
-            if (text.Length > 0)
-            {
-                File.WriteAllText("SnapmanDesktp.ini", text);
-            }
-            
+            File.WriteAllText("SnapmanDesktp.ini", text);
         }
 
         private void ipList_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -454,7 +452,9 @@ namespace SampleRDC
             {
                 if (text == desktops.TabPages[i].Text)
                 {
+                    TabPage tab = desktops.TabPages[i];
                     desktops.TabPages.RemoveAt(i);
+                    tab.Dispose();
                     break;
                 }
             }

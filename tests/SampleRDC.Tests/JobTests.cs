@@ -195,12 +195,17 @@ namespace SampleRDC.Tests
             Add(window, "b", "10.0.0.2");
             Select(window, "a", "b");
             Toolbar(window, "toolStripButton5");
+            var rdp = Rdp(Tabs(window).TabPages[0]);
             Select(window, "a");
             Toolbar(window, "toolStripButton3");
 
             Assert.Equal(new[] { "b" }, Names(window));
             Assert.Equal(new[] { "b" }, Tabs(window).TabPages.Cast<TabPage>().Select(t => t.Text));
+            Assert.True(rdp.IsDisposed);
             Assert.Equal(new[] { "b" }, Names(Start()));
+            Select(window, "b");
+            Toolbar(window, "toolStripButton3");
+            Assert.Empty(Names(Start()));
         }
 
         [Fact]
@@ -251,9 +256,11 @@ namespace SampleRDC.Tests
             Add(window, "b", "10.0.0.2");
             Select(window, "a", "b");
             Toolbar(window, "toolStripButton5");
+            var rdp = Rdp(Tabs(window).SelectedTab);
             TabMenu(window, "关闭远程桌面");
 
             Assert.Equal(new[] { "a" }, Tabs(window).TabPages.Cast<TabPage>().Select(t => t.Text));
+            Assert.True(rdp.IsDisposed);
         }
     }
 }
