@@ -544,10 +544,17 @@ namespace SampleRDC
             if ((ips == null) || (ips.Length != 4))
                 return 0;
 
-            return long.Parse(ips[0]) << 24
-                | long.Parse(ips[1]) << 16
-                | long.Parse(ips[2]) << 8
-                | long.Parse(ips[3]);
+            try
+            {
+                return long.Parse(ips[0]) << 24
+                    | long.Parse(ips[1]) << 16
+                    | long.Parse(ips[2]) << 8
+                    | long.Parse(ips[3]);
+            }
+            catch (Exception)
+            {
+                return 0;
+            }
         }
 
         public static string IntToIp(long ipInt)

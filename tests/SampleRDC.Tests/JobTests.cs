@@ -157,6 +157,7 @@ namespace SampleRDC.Tests
             Click(Find<Button>(add, "btnOk"));
 
             Assert.False(window.CreateMultiIp("bad", "", "10.0.3", "10.0.3.9", "", ""));
+            Assert.False(window.CreateMultiIp("bad", "", "10.0.x.1", "10.0.3.9", "", ""));
             var saved = Start();
             Assert.Equal(new[] { "web", "web1", "r", "r1", "r2" }, Names(saved));
             Select(saved, Names(saved));
