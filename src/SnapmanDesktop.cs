@@ -139,6 +139,7 @@ namespace SampleRDC
                 catch (Exception)
                 { }
                 desktops.TabPages[desktops.SelectedIndex].Controls.Clear();
+                rdp.Dispose();
             }
 
             if (pDesktopList.ContainsKey(SelectedTab.Text))//满足关系本地上存储
@@ -376,6 +377,7 @@ namespace SampleRDC
             }
 
             e.Graphics.FillRectangle(mybsh, e.Bounds);
+            mybsh.Dispose();
 
             //用户键盘选择操作中会出现一个虚线框
             e.DrawFocusRectangle();//绘制虚线框
@@ -401,7 +403,10 @@ namespace SampleRDC
             StringFormat format = new StringFormat();
             format.LineAlignment = StringAlignment.Center;
 
-            e.Graphics.DrawString(strText, e.Font, new SolidBrush(e.ForeColor), stringRect, format);//输出内容
+            mybsh = new SolidBrush(e.ForeColor);
+            e.Graphics.DrawString(strText, e.Font, mybsh, stringRect, format);//输出内容
+            mybsh.Dispose();
+            format.Dispose();
             #endregion
         }
 
