@@ -233,7 +233,7 @@ namespace SampleRDC
             return -1;
         }
 
-        private string GetDesktopLIstString()
+        private string GetDesktopListString()
         {
             string text = "";
             foreach (RDP rdp in pDesktopList.Values)
@@ -296,7 +296,7 @@ namespace SampleRDC
         #region  收藏夹内容（ip）的操作
         private void save()
         {//保存到本地文件中
-            string text = StringConvertAA(GetDesktopLIstString());
+            string text = StringConvertAA(GetDesktopListString());
             File.WriteAllText("SnapmanDesktp.ini", text);
         }
 
