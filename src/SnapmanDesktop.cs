@@ -247,7 +247,7 @@ namespace SampleRDC
         {
             if (text.Length > 0)
             {
-                text = AAConvertString(text);
+                text = NumberSystem52ToString(text);
                 string[] ipdata = text.Split('\r');
                 foreach (string item in ipdata)
                 {
@@ -296,7 +296,7 @@ namespace SampleRDC
         #region  收藏夹内容（ip）的操作
         private void save()
         {//保存到本地文件中
-            string text = StringConvertAA(GetDesktopListString());
+            string text = StringToNumberSystem52(GetDesktopListString());
             File.WriteAllText("SnapmanDesktp.ini", text);
         }
 
@@ -898,17 +898,17 @@ namespace SampleRDC
 
         #region   字符串转换，数值转换逻辑方法实现
 
-        private string StringConvertAA(string text)
+        private string StringToNumberSystem52(string text)
         {
-            string aatext = "";
+            string result = "";
             for (int i = 0; i < text.Length; i++)
             {
-                aatext += ToNumberSystem52((int)text[i]);
+                result += ToNumberSystem52(text[i]);
             }
-            return aatext;
+            return result;
         }
 
-        private string AAConvertString(string text)
+        private string NumberSystem52ToString(string text)
         {
             string str = "";
             if (text.Length > 2 && text.Length % 3 == 0)
