@@ -119,7 +119,7 @@ namespace SampleRDC
 
         }
 
-        private void 打开远程桌面ToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void 重新连接远程桌面ToolStripMenuItem_Click(object sender, EventArgs e)
         {//重新连接   如果已经连接先关闭然后重新打开连接
             if (desktops.SelectedIndex < 0)
             {
@@ -609,7 +609,7 @@ namespace SampleRDC
             this.panel1 = new System.Windows.Forms.Panel();
             this.desktops = new System.Windows.Forms.TabControl();
             this.contextMenuStrip2 = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.打开远程桌面ToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.重新连接远程桌面ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.关闭远程桌面ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.imageList2 = new System.Windows.Forms.ImageList(this.components);
@@ -809,18 +809,18 @@ namespace SampleRDC
             // contextMenuStrip2
             // 
             this.contextMenuStrip2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.打开远程桌面ToolStripMenuItem1,
+            this.重新连接远程桌面ToolStripMenuItem,
             this.关闭远程桌面ToolStripMenuItem});
             this.contextMenuStrip2.Name = "contextMenuStrip2";
             this.contextMenuStrip2.Size = new System.Drawing.Size(199, 52);
             // 
-            // 打开远程桌面ToolStripMenuItem1
+            // 重新连接远程桌面ToolStripMenuItem
             // 
-            this.打开远程桌面ToolStripMenuItem1.Image = global::SampleRDC.Properties.Resources.connect;
-            this.打开远程桌面ToolStripMenuItem1.Name = "打开远程桌面ToolStripMenuItem1";
-            this.打开远程桌面ToolStripMenuItem1.Size = new System.Drawing.Size(198, 24);
-            this.打开远程桌面ToolStripMenuItem1.Text = "重新连接远程桌面";
-            this.打开远程桌面ToolStripMenuItem1.Click += new System.EventHandler(this.打开远程桌面ToolStripMenuItem1_Click);
+            this.重新连接远程桌面ToolStripMenuItem.Image = global::SampleRDC.Properties.Resources.connect;
+            this.重新连接远程桌面ToolStripMenuItem.Name = "重新连接远程桌面ToolStripMenuItem";
+            this.重新连接远程桌面ToolStripMenuItem.Size = new System.Drawing.Size(198, 24);
+            this.重新连接远程桌面ToolStripMenuItem.Text = "重新连接远程桌面";
+            this.重新连接远程桌面ToolStripMenuItem.Click += new System.EventHandler(this.重新连接远程桌面ToolStripMenuItem_Click);
             // 
             // 关闭远程桌面ToolStripMenuItem
             // 
@@ -889,7 +889,7 @@ namespace SampleRDC
         private System.Windows.Forms.ToolStripMenuItem 删除远程机器ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 打开远程桌面ToolStripMenuItem;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip2;
-        private System.Windows.Forms.ToolStripMenuItem 打开远程桌面ToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem 重新连接远程桌面ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 关闭远程桌面ToolStripMenuItem;
         private System.Windows.Forms.ToolStripButton toolStripButton5;
         private System.Windows.Forms.ImageList imageList2;
